@@ -56,7 +56,7 @@ namespace VideoSkins
 		{
 			InitializeComponent();
 
-			vlcInstallDirectory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase).Substring( 6 );
+			vlcInstallDirectory = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
 			skinsDirectory      = vlcInstallDirectory + "\\skins";
 
 			_defaultFile = vlcInstallDirectory + "\\media\\fish.mpg";
@@ -238,7 +238,7 @@ namespace VideoSkins
 				action  = urlParts[1];
 
 			if (urlParts.Length > 2)
-				param1 = urlParts[2];
+				param1 = url.Split(':')[2];
 
 			// Make the Form window draggable by dragging any html element that containt 'drag' in ID or CLASS
 			// the body is not part of the div and hsa no ID or CLASS
