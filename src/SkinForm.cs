@@ -71,6 +71,7 @@ namespace VideoSkins
 			Command.Commands.Add(new Command(this, "commandCargoDoor"));
 			Command.Commands.Add(new Command(this, "commandExit"));
 			Command.Commands.Add(new Command(this, "commandFileClicked"));
+			Application.Idle += delegate { IdleUpdate(); };
 
 			// Make it possible to call .NET methods from the script (html javascript)
 			skinBrowser.ObjectForScripting = new WindowExternal();
