@@ -60,6 +60,13 @@ namespace VideoSkins.Tests
 		}
 
 		// Waits less than the 20 seconds that the default media plays.
+		Point WindowPlace()
+		{
+			Win32.Rect r = new Win32.Rect();
+			Win32.GetWindowRect(form.Handle, ref r);
+			return new Point(r.left, r.top);
+		}
+
 		static void Until(Func<bool> condition)
 		{
 			for (DateTime end = DateTime.Now.AddSeconds(8); !condition() && DateTime.Now < end; Thread.Sleep(50))
@@ -110,9 +117,7 @@ namespace VideoSkins.Tests
 		public void StartLoadsTheDoorSkinAtItsPlace()
 		{
 			Assert.Equal(VideoRegion("door"), VideoBox.Bounds);
-			Win32.Rect r = new Win32.Rect();
-			Win32.GetWindowRect(form.Handle, ref r);
-			Assert.Equal(new Point(300, 300), new Point(r.left, r.top));
+			Assert.Equal(new Point(300, 300), WindowPlace());
 		}
 
 		[Fact]
@@ -212,6 +217,7 @@ namespace VideoSkins.Tests
 
 			Navigate("skin:HIDE");
 			Assert.False(form.Visible);
+			Assert.Equal(new Point(-1000, -1000), WindowPlace());
 			Navigate("skin:CLOSE");
 			Assert.True(form.IsDisposed);
 		}
