@@ -59,7 +59,6 @@ namespace VideoSkins.Tests
 			Field<ToolStripMenuItem>(item + "PopupMenuItem").PerformClick();
 		}
 
-		// Waits less than the 20 seconds that the default media plays.
 		Point WindowPlace()
 		{
 			Win32.Rect r = new Win32.Rect();
@@ -67,6 +66,7 @@ namespace VideoSkins.Tests
 			return new Point(r.left, r.top);
 		}
 
+		// Waits less than the 20 seconds that the default media plays.
 		static void Until(Func<bool> condition)
 		{
 			for (DateTime end = DateTime.Now.AddSeconds(8); !condition() && DateTime.Now < end; Thread.Sleep(50))
