@@ -11,7 +11,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Threading;
-using VideoSkins;
 
 #endregion
 
