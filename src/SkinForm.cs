@@ -115,12 +115,11 @@ namespace VideoSkins
 			{
 				BinaryReader br = new BinaryReader(f);
 				regionData = br.ReadBytes((int)f.Length);
-				var windowHandle = new HandleRef(this, Handle);
 				var hrgn = ExtCreateRegion(0, regionData.Length, regionData);
 				Win32.GetRgnBox(hrgn, ref r);
 				// Once SetWindowRgn succeeds, the window owns the region handle, so it is not
 				// deleted here.
-				SetWindowRgn(windowHandle.Handle, hrgn, true);
+				SetWindowRgn(Handle, hrgn, true);
 			}
 
 			// An empty name, as the greeting skin passes, or a missing file leaves the video box
@@ -132,14 +131,13 @@ namespace VideoSkins
 				{
 					BinaryReader br = new BinaryReader( f );
 					regionData = br.ReadBytes( (int)f.Length );
-					var windowHandle = new HandleRef( pictureBox1, pictureBox1.Handle );
 					var hrgn = ExtCreateRegion( 0, regionData.Length, regionData );
 					Win32.GetRgnBox( hrgn, ref r );
 					pictureBox1.Location = new Point( 0, 0 );
 					// The box is sized to the region's right and bottom edges so the region,
 					// measured from the box origin, fits inside it.
 					pictureBox1.Size = new Size( r.right, r.bottom );
-					SetWindowRgn( windowHandle.Handle, hrgn, true );
+					SetWindowRgn( pictureBox1.Handle, hrgn, true );
 				}
 			}
 
