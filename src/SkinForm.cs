@@ -468,7 +468,7 @@ namespace VideoSkins
 			// of the specified window. The dimensions are given in
 			// screen coordinates that are relative to the upper-left
 			// corner of the screen.
-			Win32.Rect r = new Win32.Rect();
+			Win32.RECT r = new Win32.RECT();
 			Win32.GetWindowRect(hWnd, ref r);
 
 			// Retrieve the device context (DC) for the entire window, including title bar, 

@@ -17,18 +17,12 @@ namespace VideoSkins
 			public int left, top, right, bottom;
 		}
 
-		[StructLayout(LayoutKind.Sequential)]
-		public struct Rect
-		{
-			public int left, top, right, bottom;
-		}
-
 		[DllImport("user32.dll")]
 		public static extern bool SetWindowPos(IntPtr hWnd, IntPtr hWndInsertAfter, int X, int Y, int cx, int cy, uint uFlags);
 		[DllImport("gdi32.dll")]
 		public static extern int GetRgnBox(IntPtr hrgn, ref RECT lprc);
 		[DllImport("user32.dll")]
-		public static extern bool GetWindowRect(IntPtr hWnd, ref Rect lpRect);
+		public static extern bool GetWindowRect(IntPtr hWnd, ref RECT lpRect);
 		[DllImport("user32.dll")]
 		public static extern IntPtr GetWindowDC(IntPtr hWnd);
 		[DllImport("user32.dll")]

@@ -61,7 +61,7 @@ namespace VideoSkins.Tests
 
 		Point WindowPlace()
 		{
-			Win32.Rect r = new Win32.Rect();
+			Win32.RECT r = new Win32.RECT();
 			Win32.GetWindowRect(form.Handle, ref r);
 			return new Point(r.left, r.top);
 		}
