@@ -368,7 +368,7 @@ namespace VideoSkins
 			}
 		}
 
-		private void MainForm_Load( object sender, EventArgs e )
+		private void SkinForm_Load( object sender, EventArgs e )
 		{
 			vlc = new VLC();
 
@@ -673,7 +673,7 @@ namespace VideoSkins
 			TopMost = true;
 			FormClosed += new FormClosedEventHandler(SkinForm_FormClosed);
 			Shown += new EventHandler(SkinForm_Shown);
-			Load += new EventHandler(MainForm_Load);
+			Load += new EventHandler(SkinForm_Load);
 			contextMenuStrip1.ResumeLayout(false);
 			((ISupportInitialize)pictureBox1).EndInit();
 			ResumeLayout(false);
